@@ -16,7 +16,7 @@ namespace WinCustomRepository
         private HttpClient Client { get; set; }
         public BaseRepository()
         {
-            RootAPI = "https://webapi.crmhost.example";
+            RootAPI = Environment.GetEnvironmentVariable("LM_API_ROOT") ?? "https://webapi.crmhost.example";
             Client = new HttpClient();
         }
         /// <summary>
