@@ -1,6 +1,6 @@
 namespace BrariVex
 {
-    partial class SendEmailRibbon
+    partial class SendEmailRibbon : Microsoft.Office.Tools.Ribbon.RibbonBase
     {
         /// <summary>
         /// Required designer variable.
@@ -102,5 +102,7 @@ namespace BrariVex
         internal Microsoft.Office.Tools.Ribbon.RibbonTab tab1;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup group1;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup RalvoNexSendEmail;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton cmdViewTemplate;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton cmdSaveAndSendEmail;
     }
 }

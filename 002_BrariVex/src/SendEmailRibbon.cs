@@ -5,10 +5,6 @@ using System.Windows.Forms;
 using WinCustomHelper;
 using WinCustomRepository;
 using WinCustomRepository.Interfaces;
-using WinCustomRepository.Repository.Implementation.SqliteRepository;
-using WinCustomRepository.Repository.Implementation.XmlRepository;
-using WinCustomHelper.Interface;
-using BrariVex.ViewModel;
 using Microsoft.Win32;
 using Microsoft.Office.Tools.Ribbon;
 

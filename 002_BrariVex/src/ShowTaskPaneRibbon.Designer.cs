@@ -1,6 +1,6 @@
 namespace BrariVex
 {
-    partial class TaskPaneRibbon
+    partial class TaskPaneRibbon : Microsoft.Office.Tools.Ribbon.RibbonBase
     {
         /// <summary>
         /// Required designer variable.
@@ -162,6 +162,12 @@ namespace BrariVex
         internal Microsoft.Office.Tools.Ribbon.RibbonButton cmdViewLog;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton cmdSupport;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup group2;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton cmdShowTaskPane;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton SaveAndReplyButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton SaveAndReplyAllButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton SaveAndForwardButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton SaveEmailtoggleButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonToggleButton SaveandSendEmailButton;
     }
 
     [System.Diagnostics.DebuggerNonUserCode]
