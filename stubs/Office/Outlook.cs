@@ -90,6 +90,8 @@ namespace Microsoft.Office.Interop.Outlook
     {
         public Inspector(object item) { CurrentItem = item; }
         public object CurrentItem { get; }
+        /// <summary>The host's compose window for this inspector.</summary>
+        public object Tag { get; set; }
     }
 
     public class AddressEntry

@@ -26,9 +26,9 @@ namespace Microsoft.Office.Tools
         {
             Control = control;
             Title = title;
-            // VSTO makes the pane's window when the pane is added, so the control can be invoked at once.
-            var handle = control.Handle;
         }
+
+        internal CustomTaskPaneCollection Collection;
 
         public UserControl Control { get; }
         public string Title { get; set; }
@@ -48,6 +48,7 @@ namespace Microsoft.Office.Tools
                 if (visible == value)
                     return;
                 visible = value;
+                Collection.OnShowing(this);
                 VisibleChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -55,12 +56,17 @@ namespace Microsoft.Office.Tools
 
     public class CustomTaskPaneCollection : List<CustomTaskPane>
     {
+        /// <summary>Raised before a pane's VisibleChanged: the host shows or hides the pane's window first, as Office does.</summary>
+        public event Action<CustomTaskPane> Showing;
+
         public CustomTaskPane Add(UserControl control, string title)
         {
-            var pane = new CustomTaskPane(control, title);
+            var pane = new CustomTaskPane(control, title) { Collection = this };
             Add(pane);
             return pane;
         }
+
+        internal void OnShowing(CustomTaskPane pane) => Showing?.Invoke(pane);
     }
 }
 

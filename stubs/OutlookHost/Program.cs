@@ -57,7 +57,14 @@ namespace OutlookHost
                     var button = new ToolStripButton(control.Label, control.ShowImage ? control.Image : null) { Name = control.Name, DisplayStyle = ToolStripItemDisplayStyle.ImageAndText };
                     button.Click += (s, e) =>
                     {
-                        control.PerformClick();
+                        try
+                        {
+                            control.PerformClick();
+                        }
+                        catch (System.Exception ex)
+                        {
+                            Console.Error.WriteLine("Ribbon button " + control.Name + " failed: " + ex);
+                        }
                         foreach (var pair in buttons)
                             pair.Item1.Checked = (pair.Item2 as RibbonToggleButton)?.Checked ?? false;
                     };
@@ -105,6 +112,7 @@ namespace OutlookHost
 
             AddIn = new ThisAddIn();
             Mailbox.Displaying += mail => new ComposeWindow(this, mail).Show();
+            AddIn.CustomTaskPanes.Showing += pane => ShowPane(pane);
             AddIn.OnStartup();
             var outlookBar = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
             outlookBar.Items.Add("New Email", null, (s, e) => new MailItem().Display());
@@ -113,14 +121,6 @@ namespace OutlookHost
                 Controls.Add(Program.RibbonBar(ribbon));
             Controls.Add(outlookBar);
 
-            foreach (var pane in AddIn.CustomTaskPanes.Where(p => p != AddIn.SentEmailTaskPane))
-            {
-                pane.Control.Dock = DockStyle.Fill;
-                pane.Control.Visible = pane.Visible;
-                paneArea.Controls.Add(pane.Control);
-                pane.VisibleChanged += (s, e) => ShowPanes();
-            }
-            ShowPanes();
             folderList.SelectedIndex = 0;
             FormClosed += (s, e) => AddIn.OnShutdown();
         }
@@ -134,10 +134,20 @@ namespace OutlookHost
             Mailbox.Explorer.Select();
         }
 
-        private void ShowPanes()
+        /// <summary>Docks the explorer's visible panes at the right; the templates pane goes to the active compose window.</summary>
+        private void ShowPane(CustomTaskPane pane)
         {
-            foreach (CustomTaskPane pane in AddIn.CustomTaskPanes.Where(p => p != AddIn.SentEmailTaskPane))
-                pane.Control.Visible = pane.Visible;
+            if (pane == AddIn.SentEmailTaskPane)
+            {
+                (Mailbox.ActiveInspector?.Tag as ComposeWindow)?.ShowTemplates();
+                return;
+            }
+            if (pane.Control.Parent != paneArea)
+            {
+                pane.Control.Dock = DockStyle.Fill;
+                paneArea.Controls.Add(pane.Control);
+            }
+            pane.Control.Visible = pane.Visible;
             paneArea.Visible = AddIn.CustomTaskPanes.Any(p => p != AddIn.SentEmailTaskPane && p.Visible);
         }
     }
@@ -183,14 +193,13 @@ namespace OutlookHost
                 Controls.Add(Program.RibbonBar(ribbon));
             Controls.Add(outlookBar);
 
-            var templates = explorer.AddIn.SentEmailTaskPane;
-            templates.VisibleChanged += (s, e) => ShowTemplates();
+            Inspector.Tag = this;
             Activated += (s, e) => { Mailbox.ActiveInspector = Inspector; ShowTemplates(); };
             FormClosed += (s, e) => { if (Mailbox.ActiveInspector == Inspector) Mailbox.ActiveInspector = null; };
             ShowTemplates();
         }
 
-        private void ShowTemplates()
+        public void ShowTemplates()
         {
             var templates = explorer.AddIn.SentEmailTaskPane;
             if (Mailbox.ActiveInspector != Inspector)
