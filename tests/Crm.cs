@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using BusinessObjects;
 using CrmApi;
 using WinCustomRepository;
@@ -44,7 +45,7 @@ namespace Tests
         public static string Token(string user = "jdoe", string password = "secret1", int company = 11)
         {
             new LMMemoryCache().Remove();
-            return new LoginProcess().GetAccessToken(new LoginRequest { UserName = user, Password = password, CompanyId = company }).Result;
+            return Task.Run(() => new LoginProcess().GetAccessToken(new LoginRequest { UserName = user, Password = password, CompanyId = company })).Result;
         }
     }
 }

@@ -31,11 +31,6 @@ namespace Tests
 
         private static void Start()
         {
-            string fakeOpen = Path.Combine(Path.GetTempPath(), "bin");
-            Directory.CreateDirectory(fakeOpen);
-            File.WriteAllText(Path.Combine(fakeOpen, "xdg-open"), "#!/bin/sh\ncp \"$1\" \"$1.opened\"\n");
-            Process.Start("chmod", "+x " + Path.Combine(fakeOpen, "xdg-open")).WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", fakeOpen + ":" + Environment.GetEnvironmentVariable("PATH"));
             Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "LM-Logs"));
             CustomCredentails.writeCredentials(new LocalStorage { UserName = "jdoe", Token = Crm.Token(), IsDashboardPaneShowing = true });
 
@@ -90,7 +85,7 @@ namespace Tests
             while (!condition())
             {
                 if (watch.Elapsed > TimeSpan.FromSeconds(20))
-                    throw new TimeoutException("Waited in vain for: " + what + ". Messages: " + string.Join(" | ", Messages));
+                    throw new TimeoutException("Waited in vain for: " + what + ". Messages: " + string.Join(" | ", Messages) + ". Open: " + string.Join(", ", System.Windows.Forms.Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : "(hidden)"))));
                 await Task.Delay(50);
             }
         }
@@ -98,6 +93,10 @@ namespace Tests
         public static Task UntilMessage(string text) => Until(() => Messages.Any(m => m.Contains(text)), "message " + text);
 
         public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).First();
+
+        /// <summary>A click on a ribbon button in the host window's tool bar.</summary>
+        public static void Press(Form window, string name) =>
+            window.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripButton>()).First(b => b.Name == name).PerformClick();
 
         public static T OpenForm<T>() where T : Form => System.Windows.Forms.Application.OpenForms.OfType<T>().LastOrDefault();
 
@@ -115,25 +114,36 @@ namespace Tests
         }
 
         /// <summary>A live session with the dashboard showing, as after a login.</summary>
-        public static void LogIn()
+        public static async Task LogIn()
         {
+            var dashboard = AddIn.DashboardTaskPane.Control;
+            await Until(() => !AddIn.DashboardTaskPane.Visible || Find<Control>(dashboard, "cmdSubmit").Enabled, "dashboard idle");
             CustomCredentails.writeCredentials(new LocalStorage { UserName = "jdoe", Token = Crm.Token(), LogonId = 101, CompanyId = 11, IsDashboardPaneShowing = true });
+            Mailbox.Explorer.Select();
             AddIn.LoginTaskPane.Visible = false;
             AddIn.DashboardTaskPane.Visible = false;
             AddIn.DashboardTaskPane.Visible = true;
+            await Task.Delay(300);
             Messages.Clear();
         }
 
         /// <summary>Selects a mail in the explorer, as a click in the mail list does, and waits for the dashboard to show it.</summary>
         public static async Task<lmDashboard> Show(MailItem mail, string firstName)
         {
+            var dashboard = (lmDashboard)AddIn.DashboardTaskPane.Control;
+            Find<TextBox>(dashboard, "txtFirstName").Text = "";
             Host.ShowFolder(Mailbox.Folders.First(f => f.Items.Contains(mail)));
             Mailbox.Explorer.Select(mail);
-            var dashboard = (lmDashboard)AddIn.DashboardTaskPane.Control;
             await Until(() => Find<TextBox>(dashboard, "txtFirstName").Text == firstName && Find<Control>(dashboard, "cmdSubmit").Enabled, "dashboard for " + firstName);
             await Task.Delay(300);
             return dashboard;
         }
+
+        /// <summary>The texts shown in one of the dashboard's panels (Email, Lead Nurturing, Callbacks).</summary>
+        public static string[] PanelTexts(Control dashboard, string item) =>
+            Find<VIBlend.WinForms.Controls.vNavPaneItem>(dashboard, item).ItemPanel.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).Select(c => c.Text).ToArray();
+
+        public static string Token => CustomCredentails.readCredentails().Result.Token;
 
         private static void AnswerMessageBoxes()
         {

@@ -60,6 +60,8 @@ namespace OutlookHost
                         try
                         {
                             control.PerformClick();
+                            // Mono leaves the window disabled when a modal pop-up is disposed instead of closed.
+                            bar.FindForm().Enabled = true;
                         }
                         catch (System.Exception ex)
                         {
@@ -195,6 +197,7 @@ namespace OutlookHost
 
             Inspector.Tag = this;
             Activated += (s, e) => { Mailbox.ActiveInspector = Inspector; ShowTemplates(); };
+            FormClosing += (s, e) => paneArea.Controls.Clear();
             FormClosed += (s, e) => { if (Mailbox.ActiveInspector == Inspector) Mailbox.ActiveInspector = null; };
             ShowTemplates();
         }
