@@ -14,4 +14,8 @@ dotnet build RalvoNex.sln -nologo -v quiet
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export TMPDIR=$(mktemp -d)
 export MONO_IOMAP=all
-xvfb-run -a mono "$runner" tests/bin/Debug/net48/Tests.dll -noappdomain -parallel none "$@"
+set +e
+xvfb-run -a mono "$runner" tests/bin/Debug/net48/Tests.dll -noappdomain -parallel none "$@" | tee "$TMPDIR/xunit.log"
+status=${PIPESTATUS[0]}
+awk '/Tests  Total:/ { gsub(",", ""); print $3 - $5 - $7 - $9 " passed, " $5 + $7 " failed, " $9 " skipped" }' "$TMPDIR/xunit.log"
+exit "$status"
