@@ -70,7 +70,7 @@ namespace Tests
         }
 
         [Fact]
-        public void LogInTellsEmptyUserNameAndWrongCredentials()
+        public void LogInTellsMissingOrWrongCredentialsThenPicksTheOnlyDatabase()
         {
             Ui.Run(async () =>
             {
@@ -88,6 +88,11 @@ namespace Tests
                 await Ui.UntilMessage("Entered credentials are wrong. Please try again");
                 Assert.True(Ui.Find<Panel>(login, "lmLoginPanel").Visible);
                 Assert.False(CustomCredentails.readCredentails().isSuccess);
+
+                Ui.Find<TextBox>(login, "txtPassword").Text = "secret1";
+                Ui.Find<Button>(login, "cmdLogin").PerformClick();
+                await Ui.Until(() => Ui.AddIn.DashboardTaskPane.Visible, "dashboard after the only database and company");
+                Assert.Equal("Northwind Sales", CustomCredentails.readCredentails().Result.CompanyName);
             });
         }
 
