@@ -44,10 +44,7 @@ namespace Tests
         {
             Ui.Run(async () =>
             {
-                CustomCredentails.removeCredentials();
-                Ui.AddIn.DashboardTaskPane.Visible = false;
-                Ui.AddIn.LoginTaskPane.Visible = true;
-                var login = (lmPanel)Ui.AddIn.LoginTaskPane.Control;
+                var login = Ui.LoggedOut();
                 Ui.Find<TextBox>(login, "txtUser").Text = "asmith";
                 Ui.Find<TextBox>(login, "txtPassword").Text = "secret2";
                 Ui.Find<Button>(login, "cmdLogin").PerformClick();
@@ -74,10 +71,7 @@ namespace Tests
         {
             Ui.Run(async () =>
             {
-                CustomCredentails.removeCredentials();
-                Ui.AddIn.DashboardTaskPane.Visible = false;
-                Ui.AddIn.LoginTaskPane.Visible = true;
-                var login = (lmPanel)Ui.AddIn.LoginTaskPane.Control;
+                var login = Ui.LoggedOut();
                 Ui.Find<TextBox>(login, "txtPassword").Text = "secret1";
                 Ui.Find<Button>(login, "cmdLogin").PerformClick();
                 await Ui.UntilMessage("Please enter username");

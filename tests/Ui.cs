@@ -127,6 +127,15 @@ namespace Tests
             Messages.Clear();
         }
 
+        /// <summary>No saved session, with the login pane showing.</summary>
+        public static lmPanel LoggedOut()
+        {
+            CustomCredentails.removeCredentials();
+            AddIn.DashboardTaskPane.Visible = false;
+            AddIn.LoginTaskPane.Visible = true;
+            return (lmPanel)AddIn.LoginTaskPane.Control;
+        }
+
         /// <summary>Selects a mail in the explorer, as a click in the mail list does, and waits for the dashboard to show it.</summary>
         public static async Task<lmDashboard> Show(MailItem mail, string firstName)
         {
