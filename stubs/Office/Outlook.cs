@@ -106,8 +106,7 @@ namespace Microsoft.Office.Interop.Outlook
         public Recipient(string name, string address) { Name = name; Address = address; }
         public string Name { get; }
         public string Address { get; }
-        public bool Resolved { get; private set; }
-        public bool Resolve() => Resolved = Regex.IsMatch(Address ?? "", @"^[^@\s]+@[^@\s]+$");
+        public bool Resolve() => Regex.IsMatch(Address ?? "", @"^[^@\s]+@[^@\s]+$");
     }
 
     public class Recipients : IEnumerable
@@ -152,7 +151,6 @@ namespace Microsoft.Office.Interop.Outlook
         public string CC { get; set; } = "";
         public string BCC { get; set; } = "";
         public DateTime SentOn { get; set; } = new DateTime(4501, 1, 1);
-        public DateTime ReceivedTime { get; set; }
         public string EntryID { get; private set; }
         public AddressEntry Sender { get; set; }
         public string SenderEmailAddress => Sender?.Address ?? "";

@@ -37,7 +37,7 @@ namespace OutlookHost
                     var item = new MailItem { Subject = (string)mail["subject"], Body = (string)mail["body"], CC = (string)mail["cc"] ?? "", To = (string)mail["to"] };
                     var from = new MailItem { To = (string)mail["from"] }.Recipients.Cast<Recipient>().First();
                     item.Sender = new AddressEntry(from.Name, from.Address);
-                    item.SentOn = item.ReceivedTime = DateTime.Now.AddHours(-(double)mail["hoursAgo"]);
+                    item.SentOn = DateTime.Now.AddHours(-(double)mail["hoursAgo"]);
                     item.Save();
                     Mailbox.Folder("Drafts").Items.Remove(item);
                     Mailbox.Folder(folder.Key).Items.Add(item);

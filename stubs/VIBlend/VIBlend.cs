@@ -85,8 +85,5 @@ namespace VIBlend.WinForms.Controls
             get { return tooltip.GetToolTip(header); }
             set { tooltip.SetToolTip(header, value); }
         }
-
-        /// <summary>What a click on the item's header does.</summary>
-        public void PerformHeaderClick() => header.PerformClick();
     }
 }
