@@ -145,8 +145,8 @@ namespace CrmApi
                     }
             }
 
-            string bodyToken = call == "SearchRecord" ? JsonConvert.DeserializeObject<RecordSearch>(body).access_token : query["access_token"];
-            if (LiveSession(bodyToken) == null)
+            var recordSearch = call == "SearchRecord" ? JsonConvert.DeserializeObject<RecordSearch>(body) : null;
+            if (LiveSession(recordSearch != null ? recordSearch.access_token : query["access_token"]) == null)
             {
                 status = 401;
                 return "Authorization has been denied for this request.";
@@ -161,24 +161,23 @@ namespace CrmApi
                     }
                 case "SearchRecord":
                     {
-                        var search = JsonConvert.DeserializeObject<RecordSearch>(body);
-                        var found = search.Field == "Company"
-                            ? data.contacts.Where(c => (c.companyField ?? "").IndexOf(search.FieldVal ?? "", StringComparison.OrdinalIgnoreCase) >= 0)
-                            : data.contacts.Where(c => c.user_Field_23Field == search.FieldVal);
+                        var found = recordSearch.Field == "Company"
+                            ? data.contacts.Where(c => (c.companyField ?? "").IndexOf(recordSearch.FieldVal ?? "", StringComparison.OrdinalIgnoreCase) >= 0)
+                            : data.contacts.Where(c => c.user_Field_23Field == recordSearch.FieldVal);
                         return found.Select(c => Rename<LeadDataModel>(c, name => name.Substring(0, 1).ToUpper() + name.Substring(1, name.Length - 6))).ToList();
                     }
                 case "AddLead":
                     {
-                        var lead = Rename<LeadResponse>(JObject.Parse(body), name => name.Substring(0, 1).ToLower() + name.Substring(1) + "Field");
+                        var lead = LeadFromBody(body);
                         lead.recordIDField = data.contacts.Select(c => c.recordIDField).DefaultIfEmpty(0).Max() + 1;
                         lead.contactIDField = data.contacts.Select(c => c.contactIDField).DefaultIfEmpty(0).Max() + 1;
-                        lead.enteredField = DateTime.Now.ToString("M/d/yyyy", CultureInfo.InvariantCulture);
+                        lead.enteredField = Today();
                         data.contacts.Add(lead);
                         return lead;
                     }
                 case "UpdateLead":
                     {
-                        var change = Rename<LeadResponse>(JObject.Parse(body), name => name.Substring(0, 1).ToLower() + name.Substring(1) + "Field");
+                        var change = LeadFromBody(body);
                         var lead = data.contacts.FirstOrDefault(c => c.recordIDField == change.recordIDField && c.contactIDField == change.contactIDField);
                         if (lead == null)
                         {
@@ -191,7 +190,7 @@ namespace CrmApi
                             if (value != null && !value.Equals(0) && !value.Equals(0d))
                                 prop.SetValue(lead, value);
                         }
-                        lead.editedField = DateTime.Now.ToString("M/d/yyyy", CultureInfo.InvariantCulture);
+                        lead.editedField = Today();
                         return lead;
                     }
                 case "GetContactEmailHist":
@@ -224,7 +223,7 @@ namespace CrmApi
                             .Select(c =>
                             {
                                 var callback = JsonConvert.DeserializeObject<Callbacks>(JsonConvert.SerializeObject(c));
-                                callback.callBackStartDateField = DateTime.Today.AddDays(c.dayOffset).ToString("M/d/yyyy", CultureInfo.InvariantCulture) + " " + c.time;
+                                callback.callBackStartDateField = Today(c.dayOffset) + " " + c.time;
                                 return callback;
                             }).ToList();
                     }
@@ -261,6 +260,18 @@ namespace CrmApi
         {
             int value;
             return int.TryParse(text, out value) ? value : 0;
+        }
+
+        /// <summary>A Lead as sent by AddLead and UpdateLead, in the LeadResponse form the data is kept in.</summary>
+        private static LeadResponse LeadFromBody(string body)
+        {
+            return Rename<LeadResponse>(JObject.Parse(body), name => name.Substring(0, 1).ToLower() + name.Substring(1) + "Field");
+        }
+
+        /// <summary>Today plus some days, as M/d/yyyy.</summary>
+        private static string Today(int days = 0)
+        {
+            return DateTime.Today.AddDays(days).ToString("M/d/yyyy", CultureInfo.InvariantCulture);
         }
 
         /// <summary>Copies the properties of one wire type into another whose names follow the other naming style.</summary>
