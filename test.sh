@@ -13,6 +13,7 @@ fi
 dotnet build RalvoNex.sln -nologo -v quiet
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export TMPDIR=$(mktemp -d)
+export XDG_DATA_HOME="$TMPDIR/share"
 export MONO_IOMAP=all
 set +e
 xvfb-run -a mono "$runner" tests/bin/Debug/net48/Tests.dll -noappdomain -parallel none "$@" | tee "$TMPDIR/xunit.log"

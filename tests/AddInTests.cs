@@ -134,6 +134,13 @@ namespace Tests
                 await Ui.UntilMessage("Email address should be in valid format !");
 
                 email.Text = "gus.hill@initech.example";
+                string root = Environment.GetEnvironmentVariable("LM_API_ROOT");
+                Environment.SetEnvironmentVariable("LM_API_ROOT", "http://127.0.0.1:" + Crm.FreePort());
+                Ui.Find<Button>(dashboard, "cmdSubmit").PerformClick();
+                await Ui.UntilMessage("There is a connection problem, please try again.");
+                Environment.SetEnvironmentVariable("LM_API_ROOT", root);
+                Assert.True(Ui.Find<Button>(dashboard, "cmdSubmit").Enabled);
+
                 Ui.Find<Button>(dashboard, "cmdSubmit").PerformClick();
                 await Ui.UntilMessage("Record added to RalvoNex.");
                 var added = await new LeadRepository().Search(Ui.Token, new LeadSearch { field = "Internet_Address", fldVal = "gus.hill@initech.example" });
@@ -195,22 +202,14 @@ namespace Tests
                 Assert.False(CustomCredentails.readCredentails().isSuccess);
                 Assert.Empty(Ui.Messages);
 
-                try
-                {
-                    CustomCredentails.writeCredentials(new LocalStorage { Token = "no-longer-valid", IsDashboardPaneShowing = true });
-                    new LMMemoryCache().Remove();
-                    Ui.AddIn.LoginTaskPane.Visible = false;
-                    Ui.AddIn.DashboardTaskPane.Visible = true;
-                    Ui.Host.ShowFolder(Mailbox.Folder("Inbox"));
-                    Mailbox.Explorer.Select(Mailbox.Folder("Inbox").Items.First(m => m.Subject == "Spring order"));
-                    await Ui.UntilMessage("Your current session is expired");
-                    await Ui.Until(() => Ui.AddIn.LoginTaskPane.Visible && !Ui.AddIn.DashboardTaskPane.Visible, "login pane after expiry");
-                    Assert.False(CustomCredentails.readCredentails().isSuccess);
-                }
-                finally
-                {
-                    new LMMemoryCache().Remove();
-                }
+                CustomCredentails.writeCredentials(new LocalStorage { Token = "no-longer-valid", IsDashboardPaneShowing = true });
+                Ui.AddIn.LoginTaskPane.Visible = false;
+                Ui.AddIn.DashboardTaskPane.Visible = true;
+                Ui.Host.ShowFolder(Mailbox.Folder("Inbox"));
+                Mailbox.Explorer.Select(Mailbox.Folder("Inbox").Items.First(m => m.Subject == "Spring order"));
+                await Ui.UntilMessage("Your current session is expired");
+                await Ui.Until(() => Ui.AddIn.LoginTaskPane.Visible && !Ui.AddIn.DashboardTaskPane.Visible, "login pane after expiry");
+                Assert.False(CustomCredentails.readCredentails().isSuccess);
             });
         }
 
@@ -270,6 +269,18 @@ namespace Tests
         {
             Ui.Run(async () =>
             {
+                Ui.LoggedOut();
+                Ui.Later(async () =>
+                {
+                    await Ui.Until(() => Ui.OpenForm<PopupPanelForSaveEmail>() != null, "save e-mail pop-up");
+                    var popup = Ui.OpenForm<PopupPanelForSaveEmail>();
+                    Ui.Find<TextBox>(popup, "CompnayNameTextBox").Text = "contoso";
+                    Ui.Find<Button>(popup, "SearchButton").PerformClick();
+                    await Ui.UntilMessage("Please try again.");
+                    popup.Close();
+                });
+                Ui.Press(Ui.Host, "SaveEmailtoggleButton");
+
                 await Ui.LogIn();
                 await Ui.Show(Ui.NewMail("Inbox", "Ben Carter <ben.carter@contoso.example>", "Delivery dates"), "Ben");
                 var rows = new System.Collections.Generic.List<string>();
@@ -319,22 +330,48 @@ namespace Tests
                 await Ui.UntilMessage("Please specify at least one recipient.");
                 Assert.False(ribbon.cmdSaveAndSendEmail.Checked);
 
-                mail.To = "chloe.dunn@fabrikam.example";
+                mail.To = "chloe.dunn@fabrikam.example; sam.seller@northwind.example";
                 mail.Subject = "Proposal";
+                mail.HTMLBody = "<p>See the <b>proposal</b>.</p>";
+                string cache = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Microsoft", "Outlook", "TemporaryItems", "Outlook Temp");
+                Directory.CreateDirectory(Path.Combine(cache, "older"));
+                string file = Path.Combine(Directory.CreateDirectory(Path.Combine(cache, "..", "mine")).FullName, "proposal.txt");
+                File.WriteAllText(file, "Prices for 2027");
+                mail.Attachments.Add(file);
                 int rows = 0;
                 Ui.Later(async () =>
                 {
                     await Ui.Until(() => Ui.OpenForm<LeadSearchPopupPanel>() != null, "lead search pop-up");
                     var popup = Ui.OpenForm<LeadSearchPopupPanel>();
-                    Ui.Find<TextBox>(popup, "CompnayNameTextBox").Text = "fabrikam";
-                    Ui.Find<Button>(popup, "SearchButton").PerformClick();
                     var table = Ui.Find<TableLayoutPanel>(popup, "ResponsetableLayoutPanel");
+                    var company = Ui.Find<TextBox>(popup, "CompnayNameTextBox");
+                    company.Text = "fabrikam";
+                    Ui.Find<Button>(popup, "SearchButton").PerformClick();
                     await Ui.Until(() => table.Controls.OfType<RadioButton>().Any(), "search result");
                     rows = table.Controls.OfType<RadioButton>().Count();
-                    Ui.Find<Button>(popup, "CancelButton").PerformClick();
+                    table.Controls.OfType<RadioButton>().First().Checked = true;
+
+                    company.Text = "nobody";
+                    Ui.Find<Button>(popup, "SearchButton").PerformClick();
+                    await Ui.Until(() => table.Controls.OfType<Label>().Any(l => l.Text == "No Record"), "no record");
+                    Ui.Find<Button>(popup, "SendButton").PerformClick();
+                    await Ui.UntilMessage("Please select a row before clicking Send.");
+
+                    company.Text = "fabrikam";
+                    Ui.Find<Button>(popup, "SearchButton").PerformClick();
+                    await Ui.Until(() => table.Controls.OfType<RadioButton>().Any(), "search result");
+                    table.Controls.OfType<RadioButton>().First().Checked = true;
+                    Ui.Find<Button>(popup, "SendButton").PerformClick();
                 });
                 Ui.Press(Ui.OpenForm<OutlookHost.ComposeWindow>(), "cmdSaveAndSendEmail");
+                await Ui.UntilMessage("Email is saved and sent successfully");
                 Assert.Equal(1, rows);
+                var sent = Mailbox.Folder("Sent Items").Items.Last();
+                Assert.Equal(new[] { "chloe.dunn@fabrikam.example; sam.seller@northwind.example", "<p>See the <b>proposal</b>.</p>" }, new[] { sent.To, sent.HTMLBody });
+                Assert.Equal("Prices for 2027", File.ReadAllText(sent.Attachments.Cast<Attachment>().Single().PathName));
+                var history = (await new EmailRepository().Get(Ui.Token, 7003)).Result.Single(h => h.subjectField == "Proposal");
+                Assert.Equal(new[] { sent.To, "sam.seller@northwind.example" }, new[] { history.toAddressField, history.fromAddressField });
+                Directory.Delete(Path.Combine(cache, ".."), true);
                 Ui.OpenForm<OutlookHost.ComposeWindow>().Close();
             });
         }
@@ -362,6 +399,12 @@ namespace Tests
                 await Ui.Until(() => Ui.Find<Label>(preview, "lblSubject").Text == "Our visit to Springfield", "preview subject");
                 preview.Close();
                 Ui.OpenForm<OutlookHost.ComposeWindow>().Close();
+                var second = new MailItem { To = "ben.carter@contoso.example" };
+                second.Display();
+                Ui.Find<Button>(panel, "cmdAdd1").PerformClick();
+                await Ui.Until(() => second.Subject.StartsWith("Welcome"), "second template subject");
+                Assert.Equal("Welcome to Northwind, Ben", second.Subject);
+                Ui.OpenForm<OutlookHost.ComposeWindow>().Close();
             });
         }
 
@@ -375,6 +418,7 @@ namespace Tests
                 Assert.Contains("|INFO|WinCustomRepository.", log);
                 Assert.Contains("|INFO|WinCustomHelper.CustomCredentails|", log);
 
+                await Ui.LogIn();
                 Ui.Press(Ui.Host, "cmdSupport");
                 var support = Ui.OpenForm<frmSupport>();
                 Ui.Find<TextBox>(support, "txtDescription").Text = "The dashboard stays empty.";
@@ -383,7 +427,7 @@ namespace Tests
                 Assert.Equal("The dashboard stays empty.", compose.Mail.Body);
                 var zip = compose.Mail.Attachments.Cast<Attachment>().Single();
                 Assert.Equal("logs.zip", zip.FileName);
-                Assert.Contains("LMLog.txt", Ionic.Zip.ZipFile.Read(zip.PathName).EntryFileNames);
+                Assert.Equal(new[] { "LMLog.txt" }, Ionic.Zip.ZipFile.Read(zip.PathName).EntryFileNames);
                 compose.Close();
                 await Task.Yield();
             });

@@ -41,10 +41,9 @@ namespace Tests
             return port;
         }
 
-        /// <summary>A fresh token; the one-minute token check cache is emptied so it checks this one.</summary>
+        /// <summary>A fresh token.</summary>
         public static string Token(string user = "jdoe", string password = "secret1", int company = 11)
         {
-            new LMMemoryCache().Remove();
             return Task.Run(() => new LoginProcess().GetAccessToken(new LoginRequest { UserName = user, Password = password, CompanyId = company })).Result;
         }
     }

@@ -88,6 +88,10 @@ namespace Tests
         [Fact]
         public void ExpiredTokenGivesTokenExpired()
         {
+            string valid = Crm.Token();
+            Assert.True(new NotesRepository().Get(valid, 7001).Result.isSuccess);
+            Assert.Equal("TOKEN_EXPIRED", new NotesRepository().Get(valid + "X", 7001).Result.Message);
+
             int port = Crm.FreePort();
             var server = Crm.StartServer(port, TimeSpan.FromMilliseconds(300));
             string root = Environment.GetEnvironmentVariable("LM_API_ROOT");
@@ -96,7 +100,6 @@ namespace Tests
                 Environment.SetEnvironmentVariable("LM_API_ROOT", "http://127.0.0.1:" + port);
                 string token = Crm.Token();
                 System.Threading.Thread.Sleep(500);
-                new LMMemoryCache().Remove();
 
                 var response = new NotesRepository().Get(token, 7001).Result;
 
@@ -106,7 +109,6 @@ namespace Tests
             finally
             {
                 Environment.SetEnvironmentVariable("LM_API_ROOT", root);
-                new LMMemoryCache().Remove();
                 server.Stop();
             }
         }
@@ -121,7 +123,6 @@ namespace Tests
             try
             {
                 Environment.SetEnvironmentVariable("LM_API_ROOT", "http://127.0.0.1:" + port);
-                new LMMemoryCache().Remove();
 
                 var response = new NotesRepository().Get(token, 7001).Result;
 
@@ -130,7 +131,6 @@ namespace Tests
             finally
             {
                 Environment.SetEnvironmentVariable("LM_API_ROOT", root);
-                new LMMemoryCache().Remove();
             }
         }
     }

@@ -142,10 +142,13 @@ namespace BrariVex
             // Clearing first is required: any old label with text would make TableHasData return
             // true, and EmptyTable would then skip the placeholder.
             ResponsetableLayoutPanel.Controls.Clear();
+            leadInfoList.Clear();
 
-            if (response.Result.Count == 0)
+            if (response.Result == null || response.Result.Count == 0)
             {
                 EmptyTable();
+                if (!response.isSuccess)
+                    MsgBox("Please try again.", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
@@ -163,7 +166,6 @@ namespace BrariVex
                 ResponsetableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 18.4f)); // Company Name column
                 ResponsetableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 18.4f)); // Email column
                 ResponsetableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-                leadInfoList.Clear();
                 foreach (LeadDataModel lead in response.Result)
                 {
                     AddLeadInfoToTable(lead);
@@ -231,7 +233,7 @@ namespace BrariVex
                                 toAddressField = recipientEmailAddress,
                                 ccField = outlookMail.CC,
                                 bCCField = outlookMail.BCC,
-                                fromAddressField = outlookMail.SendUsingAccount.SmtpAddress,
+                                fromAddressField = outlookMail.SendUsingAccount?.SmtpAddress ?? ThisAddIn.Application.Session.CurrentUser.Address,
                                 subjectField = outlookMail.Subject,
                                 messageField = outlookMail.HTMLBody.Trim().Length > 0 ? outlookMail.HTMLBody : outlookMail.Body,
                                 externalEmailIdField = tempEmailHistory.externalEmailIdField,
@@ -277,28 +279,33 @@ namespace BrariVex
         {
             try
             {
-                // Attachments are not copied from the open item. Each one is re-added by file name
-                // from this folder, so the file must already be there.
+                // Each attachment of the open item is saved into this folder and added from there.
                 string outlookTempPath = GetOutlookTemporaryAttachmentPath();
                 Microsoft.Office.Interop.Outlook.MailItem outlookMail = new Microsoft.Office.Interop.Outlook.Application().CreateItem(OlItemType.olMailItem);
 
-                // Only the first recipient becomes the To address of the copy, and it is kept for
-                // the history record.
-                recipientEmailAddress = GetFirstRecipientAddress(mailItem);
-                Recipient recipient = outlookMail.Recipients.Add(recipientEmailAddress);
-                recipient.Resolve();
+                // Every To recipient becomes a To address of the copy, and the addresses are kept
+                // for the history record.
+                foreach (Recipient recipient in mailItem.Recipients)
+                    if (recipient.Type == (int)OlMailRecipientType.olTo)
+                        outlookMail.Recipients.Add(recipient.Address).Resolve();
+                recipientEmailAddress = string.Join("; ", outlookMail.Recipients.Cast<Recipient>().Select(r => r.Address));
                 // Preserve existing CC and BCC recipients
                 outlookMail.CC = string.IsNullOrEmpty(mailItem.CC) ? "" : mailItem.CC;
                 outlookMail.BCC = string.IsNullOrEmpty(mailItem.BCC) ? "" : mailItem.BCC;
+                if (mailItem.SendUsingAccount != null)
+                    outlookMail.SendUsingAccount = mailItem.SendUsingAccount;
 
                 outlookMail.Subject = mailItem.Subject;
                 outlookMail.Body = mailItem.Body;
+                if (mailItem.HTMLBody.Trim().Length > 0)
+                    outlookMail.HTMLBody = mailItem.HTMLBody;
                 // Add attachments
                 if (mailItem.Attachments.Count > 0)
                 {
                     foreach (Attachment attachment in mailItem.Attachments)
                     {
                         string tempFilePath = Path.Combine(outlookTempPath, attachment.FileName);
+                        attachment.SaveAsFile(tempFilePath);
                         outlookMail.Attachments.Add(tempFilePath, System.Type.Missing, System.Type.Missing, System.Type.Missing);
                     }
                 }
@@ -308,7 +315,7 @@ namespace BrariVex
                 tempEmailHistory.externalEmailIdField = outlookMail.EntryID;
                 outlookMail.Send();
                 // The time is taken from the local clock as month/day/year with 24-hour time.
-                tempEmailHistory.dateSentField = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
+                tempEmailHistory.dateSentField = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 return true;
             }
             catch (System.Exception ex)

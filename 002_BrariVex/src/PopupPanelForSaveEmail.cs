@@ -162,10 +162,15 @@ namespace BrariVex
             // still see the previous lead labels and the "No Record" placeholder would not be
             // shown.
             ResponsetableLayoutPanel.Controls.Clear();
+            // The list is rebuilt alongside the rows, so each LeadInfo stays linked to the radio
+            // button shown on its row, and a search without rows leaves no lead to select.
+            leadInfoList.Clear();
 
-            if (response.Result.Count == 0)
+            if (response.Result == null || response.Result.Count == 0)
             {
                 EmptyTable();
+                if (!response.isSuccess)
+                    MsgBox("Please try again.");
             }
 
             else
@@ -187,9 +192,6 @@ namespace BrariVex
                 ResponsetableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 18.4F)); // Set column style
                 ResponsetableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
 
-                // The list is rebuilt alongside the rows, so each LeadInfo stays linked to the
-                // radio button shown on its row.
-                leadInfoList.Clear();
                 foreach (LeadDataModel lead in response.Result)
                 {
                     AddLeadInfoToTable(lead);

@@ -62,8 +62,8 @@ namespace BrariVex
         /// </summary>
         void OpenSendEmailPopup()
         {
-            LeadSearchPopupPanel leadPopup = new LeadSearchPopupPanel();
-            leadPopup.ShowDialog();
+            using (LeadSearchPopupPanel leadPopup = new LeadSearchPopupPanel())
+                leadPopup.ShowDialog();
 
         }
         

@@ -40,8 +40,8 @@ namespace BrariVex
 
         private void cmdSaveEmail_Click(object sender, RibbonControlEventArgs e)
         {
-            PopupPanelForSaveEmail leadPopup = new PopupPanelForSaveEmail();
-            leadPopup.ShowDialog();
+            using (PopupPanelForSaveEmail leadPopup = new PopupPanelForSaveEmail())
+                leadPopup.ShowDialog();
         }
         #endregion
 
@@ -136,8 +136,8 @@ namespace BrariVex
 
         private void SaveEmailtoggleButton_Click(object sender, RibbonControlEventArgs e)
         {
-            PopupPanelForSaveEmail leadPopup = new PopupPanelForSaveEmail();
-            leadPopup.ShowDialog();
+            using (PopupPanelForSaveEmail leadPopup = new PopupPanelForSaveEmail())
+                leadPopup.ShowDialog();
 
             // Runs after the modal save dialog closes, so the button is reset however the dialog
             // ends.

@@ -769,6 +769,7 @@ namespace BrariVex
                     }
                     else
                     {
+                        showLoading(false);
                         return;
                     }
                 }
@@ -782,6 +783,7 @@ namespace BrariVex
                     }
                     else
                     {
+                        showLoading(false);
                         return;
                     }
                 }

@@ -373,7 +373,11 @@ namespace BrariVex
                     showLoading(false);
                 }
                 else
-                    throw ex;
+                {
+                    new Logger(GetType().ToString(), ex).Error("selectCompany - Error: " + ex.Message);
+                    showLoading(false);
+                    handleException(ex);
+                }
             }            
         }
 

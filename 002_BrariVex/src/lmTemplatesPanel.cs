@@ -55,7 +55,7 @@ namespace BrariVex
                             AutoSizeMode = AutoSizeMode.GrowAndShrink,
                             Dock = DockStyle.Top,
                             AutoScroll = false,
-                            BackColor = Color.FromArgb(237)
+                            BackColor = Color.FromArgb(237, 237, 237)
                         };
                         // Existing panel contents are removed only when templates load
                         // successfully. On failure the previous controls stay.
@@ -185,6 +185,8 @@ namespace BrariVex
         {
             try
             {
+                // Each template searches the contact of its own mail again.
+                this.lead = null;
                 using (var scope = Globals.ThisAddIn.Container.BeginLifetimeScope())
                 {
                     var api = scope.Resolve<IEmail>();
@@ -249,8 +251,8 @@ namespace BrariVex
                 if (!string.IsNullOrEmpty(EmailAddress))
                 {
                     var message = templateMessageField;
-                    // The lead is cached for the panel's lifetime. After the first successful
-                    // search, later calls reuse it even for a different address.
+                    // The lead is cached for one template: the body's call searches it and the
+                    // subject's call reuses it.
                     if (this.lead == null)
                     {
                         using (var scope = Globals.ThisAddIn.Container.BeginLifetimeScope())

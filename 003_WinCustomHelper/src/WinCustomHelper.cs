@@ -201,7 +201,7 @@ namespace WinCustomHelper
             try
             {
                 File.Delete(Path.Combine(TEMP_FOLDER, "logs.zip"));
-                var target = new List<string> { Path.Combine(TEMP_FOLDER, "LMLog.txt"), Path.Combine(TEMP_FOLDER, "nlog-internal.log"), path };
+                var target = new List<string> { Path.Combine(TEMP_FOLDER, "LMLog.txt"), Path.Combine(TEMP_FOLDER, "nlog-internal.log") };
                 CreateZipFile(target, Path.Combine(TEMP_FOLDER, "logs.zip"));
                 return Path.Combine(TEMP_FOLDER, "logs.zip");
             }

@@ -52,21 +52,21 @@ namespace WinCustomRepository
         }
 
         /// <summary>
-        /// The check result is cached under one fixed key for a minute, so a second token checked
-        /// within that minute gets the first token's answer.
+        /// The check result is cached for a minute under a key made from the token, so each token
+        /// gets its own answer.
         /// </summary>
         private async Task<bool> isValidToken(string token)
         {
             try
             {
-                LMMemoryCache cache = new LMMemoryCache();
+                LMMemoryCache cache = new LMMemoryCache(token);
                 // The populator is async, so the cache stores the Task rather than the bool; the
                 // first await yields that Task and the second awaits the HTTP check.
                 return await await cache.GetOrCreateAsync(async () =>
                 {
                     bool result = false;
 
-                    HttpClient _client = new HttpClient();
+                    HttpClient _client = Client;
 
                     HttpResponseMessage response = await _client.GetAsync(getAPIPath(string.Format("/api/LMWebAPI/GetLoginInfo?access_token={0}", token)));
                     if (response.StatusCode == System.Net.HttpStatusCode.OK)

@@ -6,8 +6,8 @@ using System.Threading;
 namespace WinCustomRepository
 {
     /// <summary>
-    /// Caches one value under a fixed key in the process-wide MemoryCache.Default, so every
-    /// instance reads and writes the same entry.
+    /// Caches one value under a fixed key after the instance's prefix in the process-wide
+    /// MemoryCache.Default, so instances with the same prefix read and write the same entry.
     /// </summary>
     public class LMMemoryCache
     {
@@ -15,9 +15,9 @@ namespace WinCustomRepository
         private readonly string _cachePrefix;
         private string TokenKey { get; } = "LMAccess_Token";
 
-        public LMMemoryCache()
+        public LMMemoryCache(string cachePrefix = "")
         {
-            _cachePrefix = String.Empty;
+            _cachePrefix = cachePrefix;
             _cache = MemoryCache.Default;
         }
 
@@ -33,14 +33,16 @@ namespace WinCustomRepository
             SemaphoreSlim locker = new SemaphoreSlim(1);
             if (expire == default)
                 expire = TimeSpan.FromMinutes(1);
-            if (!_cache.Contains(localKey))
+            object data = _cache.Get(localKey);
+            if (data == null)
             {
                 await locker.WaitAsync().ConfigureAwait(true);
                 try
                 {
-                    if (!_cache.Contains(localKey))
+                    data = _cache.Get(localKey);
+                    if (data == null)
                     {
-                        var data = populator();
+                        data = populator();
 
                         _cache.Add(localKey, data, DateTimeOffset.Now.Add(expire));
                     }
@@ -50,9 +52,9 @@ namespace WinCustomRepository
                     locker.Release();
                 }
             }
-            // The cast throws when the stored value is of another type than T, since every caller
-            // shares the same key.
-            return (T)_cache.Get(localKey);
+            // The cast throws when the stored value is of another type than T, since callers with
+            // the same prefix share the same key.
+            return (T)data;
         }
 
 

@@ -12,6 +12,8 @@ namespace Microsoft.Office.Interop.Outlook
 {
     public enum OlItemType { olMailItem = 0 }
 
+    public enum OlMailRecipientType { olOriginator = 0, olTo = 1, olCC = 2, olBCC = 3 }
+
     public delegate void ExplorerEvents_10_SelectionChangeEventHandler();
 
     /// <summary>The one mailbox: its account, folders, explorer and open compose windows.</summary>
@@ -45,6 +47,12 @@ namespace Microsoft.Office.Interop.Outlook
         public Explorer ActiveExplorer() => Mailbox.Explorer;
         public Inspector ActiveInspector() => Mailbox.ActiveInspector;
         public MailItem CreateItem(OlItemType itemType) => new MailItem();
+        public NameSpace Session => new NameSpace();
+    }
+
+    public class NameSpace
+    {
+        public Recipient CurrentUser => new Recipient(Mailbox.Account.DisplayName, Mailbox.Account.SmtpAddress);
     }
 
     public class Account
@@ -106,6 +114,8 @@ namespace Microsoft.Office.Interop.Outlook
         public Recipient(string name, string address) { Name = name; Address = address; }
         public string Name { get; }
         public string Address { get; }
+        /// <summary>CC and BCC are kept in the mail's CC and BCC text, so every recipient here is a To.</summary>
+        public int Type => (int)OlMailRecipientType.olTo;
         public bool Resolve() => Regex.IsMatch(Address ?? "", @"^[^@\s]+@[^@\s]+$");
     }
 
@@ -128,6 +138,7 @@ namespace Microsoft.Office.Interop.Outlook
         internal Attachment(string pathName) { PathName = pathName; }
         public string PathName { get; }
         public string FileName => Path.GetFileName(PathName);
+        public void SaveAsFile(string path) => File.Copy(PathName, path, true);
     }
 
     public class Attachments : IEnumerable
@@ -145,9 +156,10 @@ namespace Microsoft.Office.Interop.Outlook
 
     public class MailItem
     {
-        private string htmlBody = "";
+        private string htmlBody = "", body = "";
         public string Subject { get; set; } = "";
-        public string Body { get; set; } = "";
+        /// <summary>Setting the plain text body drops an HTML body that no longer matches it.</summary>
+        public string Body { get { return body; } set { body = value; htmlBody = ""; } }
         public string CC { get; set; } = "";
         public string BCC { get; set; } = "";
         public DateTime SentOn { get; set; } = new DateTime(4501, 1, 1);
@@ -156,7 +168,8 @@ namespace Microsoft.Office.Interop.Outlook
         public string SenderEmailAddress => Sender?.Address ?? "";
         public Recipients Recipients { get; } = new Recipients();
         public Attachments Attachments { get; } = new Attachments();
-        public Account SendUsingAccount => Mailbox.Account;
+        /// <summary>Null, as in Outlook, while the mail goes from the default account.</summary>
+        public Account SendUsingAccount { get; set; }
         public Application Application => new Application();
 
         /// <summary>Setting the HTML body also sets the plain text body, as Outlook does.</summary>
@@ -166,7 +179,7 @@ namespace Microsoft.Office.Interop.Outlook
             set
             {
                 htmlBody = value ?? "";
-                Body = System.Net.WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(htmlBody, @"<br\s*/?>|</p>", "\n", RegexOptions.IgnoreCase), "<[^>]*>", "")).Trim();
+                body = System.Net.WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(htmlBody, @"<br\s*/?>|</p>", "\n", RegexOptions.IgnoreCase), "<[^>]*>", "")).Trim();
             }
         }
 
@@ -195,7 +208,8 @@ namespace Microsoft.Office.Interop.Outlook
             if (EntryID == null)
                 EntryID = Guid.NewGuid().ToString("N").ToUpperInvariant();
             SentOn = DateTime.Now;
-            Sender = new AddressEntry(Mailbox.Account.DisplayName, Mailbox.Account.SmtpAddress);
+            var account = SendUsingAccount ?? Mailbox.Account;
+            Sender = new AddressEntry(account.DisplayName, account.SmtpAddress);
             Mailbox.Move(this, Mailbox.Folder("Sent Items"));
         }
 
