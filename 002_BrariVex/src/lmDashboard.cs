@@ -114,6 +114,8 @@ namespace BrariVex
                                 showLoading(false);
                             }
                         }
+                        else
+                            showLoading(false);
                     }
                 }
             }
