@@ -1,5 +1,5 @@
 // Stand-in for the CRM web API, which can't be had here: a small HttpListener server on 127.0.0.1
-// that answers every call of 004_WinCustomRepository from a JSON data file, keeping changes in memory.
+// that answers every call of WinCustomRepository from a JSON data file, keeping changes in memory.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
