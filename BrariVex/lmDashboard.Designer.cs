@@ -44,7 +44,7 @@ namespace BrariVex
             this.cmdLogout = new System.Windows.Forms.Button();
             this.cmdSaveEmail = new System.Windows.Forms.Button();
             this.cmdRecord = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.cmdClose = new System.Windows.Forms.Button();
             this.cmdRefresh = new System.Windows.Forms.Button();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.cmdPrefix = new VIBlend.WinForms.Controls.vCircularButton();
@@ -441,17 +441,17 @@ namespace BrariVex
             this.cmdRecord.UseVisualStyleBackColor = true;
             this.cmdRecord.Click += new System.EventHandler(this.cmdRecord_Click);
             // 
-            // button2
+            // cmdClose
             // 
-            this.button2.Dock = System.Windows.Forms.DockStyle.Right;
-            this.button2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button2.Image = global::BrariVex.Properties.Resources.close;
-            this.button2.Location = new System.Drawing.Point(257, 3);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(31, 24);
-            this.button2.TabIndex = 6;
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.cmdClose.Dock = System.Windows.Forms.DockStyle.Right;
+            this.cmdClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.cmdClose.Image = global::BrariVex.Properties.Resources.close;
+            this.cmdClose.Location = new System.Drawing.Point(257, 3);
+            this.cmdClose.Name = "cmdClose";
+            this.cmdClose.Size = new System.Drawing.Size(31, 24);
+            this.cmdClose.TabIndex = 6;
+            this.cmdClose.UseVisualStyleBackColor = true;
+            this.cmdClose.Click += new System.EventHandler(this.cmdClose_Click);
             // 
             // cmdRefresh
             // 
@@ -472,7 +472,7 @@ namespace BrariVex
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 40F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 40F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 40F));
-            this.tableLayoutPanel1.Controls.Add(this.button2, 2, 0);
+            this.tableLayoutPanel1.Controls.Add(this.cmdClose, 2, 0);
             this.tableLayoutPanel1.Controls.Add(this.cmdRecord, 3, 0);
             this.tableLayoutPanel1.Controls.Add(this.cmdRefresh, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.cmdPrefix, 0, 1);
@@ -695,7 +695,7 @@ namespace BrariVex
         private System.Windows.Forms.Button cmdSaveEmail;
         private System.Windows.Forms.Button cmdLogout;
         private System.Windows.Forms.Button cmdRefresh;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button cmdClose;
         private System.Windows.Forms.Button cmdRecord;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.TableLayoutPanel tablePanelLogout;

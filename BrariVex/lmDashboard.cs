@@ -60,8 +60,7 @@ namespace BrariVex
                 if (selection.Count > 0)
                 {
 
-                    object selObject = selection[1];
-                    MailItem mailItem = selObject as MailItem;
+                    MailItem mailItem = selection[1] as MailItem;
                     if (mailItem != null && mailItem.Sender != null)
                     {
                         //Get or Update Record to get updated recordId and contactId
@@ -148,10 +147,10 @@ namespace BrariVex
 
                 using (var scope = Globals.ThisAddIn.Container.BeginLifetimeScope())
                 {
-                    var getDataField = scope.Resolve<ILead>(); ;
+                    var leadApi = scope.Resolve<ILead>();
                     showLoadingCallback showLoadingInMethod = new showLoadingCallback(showLoading_local);
                     Invoke(showLoadingInMethod, new object[] { true });
-                    var response = await getDataField.Search(localStorage.Token, new LeadSearch
+                    var response = await leadApi.Search(localStorage.Token, new LeadSearch
                     {
                         field = "Internet_Address",
                         fldVal = txtEmail.Text
@@ -171,14 +170,14 @@ namespace BrariVex
                             loadDefaultRecordDataCallback loadDefaultRecordDataMethod = new loadDefaultRecordDataCallback(loadDefaultRecordData);
                             Invoke(loadDefaultRecordDataMethod, new object[] { mailItem });
                         }
-                        loadEmailsCallback loadEmailHistoryMethod = new loadEmailsCallback(loadEmailHistory);
-                        Invoke(loadEmailHistoryMethod, new object[] { record });
-                        loadEmailHistoryMethod = new loadEmailsCallback(loadLeadNurturing);
-                        Invoke(loadEmailHistoryMethod, new object[] { record });
-                        loadEmailHistoryMethod = new loadEmailsCallback(loadCallbacks);
-                        Invoke(loadEmailHistoryMethod, new object[] { record });
-                        loadEmailHistoryMethod = new loadEmailsCallback(loadNotes);
-                        Invoke(loadEmailHistoryMethod, new object[] { record });
+                        loadRecordPanelCallback loadRecordPanelMethod = new loadRecordPanelCallback(loadEmailHistory);
+                        Invoke(loadRecordPanelMethod, new object[] { record });
+                        loadRecordPanelMethod = new loadRecordPanelCallback(loadLeadNurturing);
+                        Invoke(loadRecordPanelMethod, new object[] { record });
+                        loadRecordPanelMethod = new loadRecordPanelCallback(loadCallbacks);
+                        Invoke(loadRecordPanelMethod, new object[] { record });
+                        loadRecordPanelMethod = new loadRecordPanelCallback(loadNotes);
+                        Invoke(loadRecordPanelMethod, new object[] { record });
                     }
                     else
                     {
@@ -217,7 +216,7 @@ namespace BrariVex
             return emailToSearch;
         }
 
-        private delegate void loadEmailsCallback(LeadResponse record);
+        private delegate void loadRecordPanelCallback(LeadResponse record);
         async void loadNotes(LeadResponse record)
         {
             try
@@ -241,7 +240,7 @@ namespace BrariVex
 
                         //Setup request
 
-                        var response = await noteApi.Get(localStorage.Token, record.contactIDField); ;
+                        var response = await noteApi.Get(localStorage.Token, record.contactIDField);
                         if (response.isSuccess)
                         {
                             isLoggedOut = false;
@@ -459,8 +458,8 @@ namespace BrariVex
                     {
                         using (var scope = Globals.ThisAddIn.Container.BeginLifetimeScope())
                         {
-                            var getDataField = scope.Resolve<IEmail>(); ;
-                            var response = await getDataField.Get(localStorage.Token, record.contactIDField); ;
+                            var emailApi = scope.Resolve<IEmail>();
+                            var response = await emailApi.Get(localStorage.Token, record.contactIDField);
                             if (response.isSuccess)
                             {
                                 isLoggedOut = false;
@@ -484,7 +483,7 @@ namespace BrariVex
                                         Cursor = Cursors.Hand
                                     };
                                     //IsQuote says 1 for sent and 0 for inbox
-                                    subjectLabel.Click += (sender, e) => new EmailHistoryForm(url).Show(); ;
+                                    subjectLabel.Click += (sender, e) => new EmailHistoryForm(url).Show();
                                     tablePanel.Controls.Add(subjectLabel, 0, rowIndex);
                                     tablePanel.RowStyles[rowIndex].Height = 30;
 
@@ -558,7 +557,7 @@ namespace BrariVex
                             ILeadNurturing ntApi = scope.Resolve<ILeadNurturing>();
 
                             //Setup request
-                            var response = await ntApi.Get(localStorage.Token, record.contactIDField); ;
+                            var response = await ntApi.Get(localStorage.Token, record.contactIDField);
                             if (response.isSuccess)
                             {
                                 isLoggedOut = false;
@@ -569,7 +568,7 @@ namespace BrariVex
 
                                     //TrackName
                                     tablePanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 100));
-                                    Label trackNAmeLabel = new Label()
+                                    Label trackNameLabel = new Label()
                                     {
                                         Text = nurturing.trackNameField,
                                         Dock = DockStyle.Fill,
@@ -578,7 +577,7 @@ namespace BrariVex
                                         Font = new System.Drawing.Font("-apple-system, system-ui, BlinkMacSystemFont, \"Segoe UI\", Roboto, Helvetica, \"Helvetica Neue\", Arial, sans-serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0))),
                                         ForeColor = System.Drawing.Color.FromArgb(103, 103, 103)
                                     };
-                                    tablePanel.Controls.Add(trackNAmeLabel, 0, rowIndex);
+                                    tablePanel.Controls.Add(trackNameLabel, 0, rowIndex);
                                     tablePanel.RowStyles[rowIndex].Height = 30;
 
                                     //StartDate
@@ -681,7 +680,7 @@ namespace BrariVex
 
 
                             //Make the call
-                            var response = await cbApi.Get(localStorage.Token, record.contactIDField, startDateText, endDateText); ;
+                            var response = await cbApi.Get(localStorage.Token, record.contactIDField, startDateText, endDateText);
 
                             if (response.isSuccess)
                             {
@@ -990,8 +989,7 @@ namespace BrariVex
 
                             if (explorer.Selection.Count > 0)
                             {
-                                object selObject = explorer.Selection[1];
-                                MailItem mailItem = selObject as MailItem;
+                                MailItem mailItem = explorer.Selection[1] as MailItem;
                                 if (mailItem != null && mailItem.Sender != null)
                                 {
                                     Task.Run(() =>
@@ -1087,7 +1085,7 @@ namespace BrariVex
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void cmdClose_Click(object sender, EventArgs e)
         {
             Globals.ThisAddIn.TaskPane.Visible = false;
         }
@@ -1096,7 +1094,7 @@ namespace BrariVex
         {
             showTooltip(cmdSaveEmail, "Save Email to CRM");
             showTooltip(cmdRefresh, "Reload Plugin");
-            showTooltip(button2, "Close");
+            showTooltip(cmdClose, "Close");
             showTooltip(cmdRecord, "Go to Record in CRM");
             showTooltip(cmdLogin, "Open CRM");
         }
@@ -1109,8 +1107,7 @@ namespace BrariVex
                 Selection selection = explorer.Selection;
                 if (selection.Count > 0)
                 {
-                    object selObject = selection[1];
-                    MailItem mailItem = selObject as MailItem;
+                    MailItem mailItem = selection[1] as MailItem;
                     if (mailItem != null && mailItem.Sender != null)
                     {
                         loadMailItemContent(mailItem);
