@@ -63,60 +63,60 @@ namespace BrariVex
                         table.RowStyles.Clear();
                         table.ColumnStyles.Clear();
                         table.Controls.Clear();
-                        int cntrl = 0;
+                        int rowIndex = 0;
                         table.ColumnCount = 3;
                         table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 70F));
                         table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 15F));
                         table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 15F));
-                        foreach (EmailTemplates temp in result.Result)
+                        foreach (EmailTemplates template in result.Result)
                         {
-                            // Each template takes two rows: its subject at row cntrl and its
-                            // buttons at row cntrl + 1. For example, the third template uses rows
-                            // 4 and 5.
+                            // Each template takes two rows: its subject at row rowIndex and its
+                            // buttons at row rowIndex + 1. For example, the third template uses
+                            // rows 4 and 5.
                             table.RowCount += 2;
                             table.RowStyles.Add(new RowStyle(SizeType.Absolute, 100));
                             // The 100-pixel style added above is overridden here, so subject rows
                             // end up 50 pixels high.
-                            table.RowStyles[cntrl].Height = 50;
+                            table.RowStyles[rowIndex].Height = 50;
                             table.Controls.Add(new Label()
                             {
                                 BackColor = Color.FromArgb(237, 237, 237),
                                 ForeColor = Color.FromArgb(102, 102, 102),
                                 Dock = DockStyle.Fill,
                                 Enabled = false,
-                                Text = temp.templateSubjectField,
-                                Name = string.Format("lblTemplateSubject{0}", cntrl)
-                            }, 0, cntrl);
+                                Text = template.templateSubjectField,
+                                Name = string.Format("lblTemplateSubject{0}", rowIndex)
+                            }, 0, rowIndex);
                             // The label is found again by its name to span all three columns. The
                             // name carries the row index, so it is unique within the table.
-                            table.SetColumnSpan(table.Controls[string.Format("lblTemplateSubject{0}", cntrl)], 3);
+                            table.SetColumnSpan(table.Controls[string.Format("lblTemplateSubject{0}", rowIndex)], 3);
 
                             table.RowStyles.Add(new RowStyle(SizeType.Absolute, 100));
                             var btnPreviewButton = new Button()
                             {
                                 Dock = DockStyle.Fill,
-                                Name = string.Format("cmdPreview{0}", temp.templateIDField),
+                                Name = string.Format("cmdPreview{0}", template.templateIDField),
                                 Image = global::BrariVex.Properties.Resources.preview
                             };
                             btnPreviewButton.Click += new System.EventHandler(this.cmdPreview_Click);
                             this.showTooltip(btnPreviewButton, "Preview template");
-                            table.Controls.Add(btnPreviewButton, 1, cntrl + 1);
+                            table.Controls.Add(btnPreviewButton, 1, rowIndex + 1);
 
                             var btnAddButton = new Button()
                             {
                                 Dock = DockStyle.Fill,
-                                Name = string.Format("cmdAdd{0}", temp.templateIDField),
+                                Name = string.Format("cmdAdd{0}", template.templateIDField),
                                 Image = global::BrariVex.Properties.Resources.use_template
                             };
                             btnAddButton.Click += new System.EventHandler(this.cmdAdd_Click);
                             this.showTooltip(btnAddButton, "Use this template");
-                            table.Controls.Add(btnAddButton, 2, cntrl + 1);
+                            table.Controls.Add(btnAddButton, 2, rowIndex + 1);
 
                             // Button rows end up 30 pixels high. Column 0 of this row stays empty
                             // under the 70% subject area.
-                            table.RowStyles[cntrl + 1].Height = 30;
+                            table.RowStyles[rowIndex + 1].Height = 30;
 
-                            cntrl += 2;
+                            rowIndex += 2;
                         }
                         this.Controls.Add(table);
                     }
@@ -133,7 +133,7 @@ namespace BrariVex
 
         private void cmdAdd_Click(object sender, EventArgs e)
         {
-            var workingController = string.Empty;
+            var recipientAddress = string.Empty;
             // The template id is recovered from the button name built as "cmdAdd{templateIDField}"
             // in the load handler, so renaming those buttons means changing this prefix too.
             var templateId = Convert.ToInt32(((Button)sender).Name.Replace("cmdAdd", ""));
@@ -166,8 +166,8 @@ namespace BrariVex
                 }
                 else
                 {
-                    workingController = mailItem.To.Contains(";") ? mailItem.To.Split(';')[0] : mailItem.To;
-                    this.processAddingTemplate(templateId, mailItem, workingController);
+                    recipientAddress = mailItem.To.Contains(";") ? mailItem.To.Split(';')[0] : mailItem.To;
+                    this.processAddingTemplate(templateId, mailItem, recipientAddress);
                 }
             }
             catch (Exception ex)
@@ -198,12 +198,9 @@ namespace BrariVex
                         string message = string.IsNullOrWhiteSpace(result.Result.templateMessageField) ? "&nbsp;" : result.Result.templateMessageField;
 
                         message = await this.replacePlaceholderWithValue(emailAddress, message);
-                        // MailItem changes
-                        MailItem mailAddIn = mailItem;
                         // The subject goes through the same placeholder replacement and reuses the
                         // lead cached by the body call.
-                        mailAddIn.Subject = await this.replacePlaceholderWithValue(emailAddress, result.Result.templateSubjectField);
-                        mailAddIn = null;
+                        mailItem.Subject = await this.replacePlaceholderWithValue(emailAddress, result.Result.templateSubjectField);
 
                         mailItem.HTMLBody = message;
 
@@ -232,8 +229,8 @@ namespace BrariVex
                 }
                 else
                 {
-                    var workingController = mailItem.To.Contains(";") ? mailItem.To.Split(';')[0] : mailItem.To;
-                    new frmTemplateDetails(templateId, workingController).Show();
+                    var recipientAddress = mailItem.To.Contains(";") ? mailItem.To.Split(';')[0] : mailItem.To;
+                    new frmTemplateDetails(templateId, recipientAddress).Show();
                 }
             }
             catch (Exception ex)
@@ -257,8 +254,8 @@ namespace BrariVex
                     {
                         using (var scope = Globals.ThisAddIn.Container.BeginLifetimeScope())
                         {
-                            var lead = scope.Resolve<ILead>();
-                            var result = await lead.Search(this.localStorage.Token, new LeadSearch() { field = "Internet_Address", fldVal = EmailAddress });
+                            var leadApi = scope.Resolve<ILead>();
+                            var result = await leadApi.Search(this.localStorage.Token, new LeadSearch() { field = "Internet_Address", fldVal = EmailAddress });
                             if (result.isSuccess)
                                 this.lead = result.Result;
                             else
