@@ -17,7 +17,7 @@ namespace BrariVex
             }
             else
             {
-                var b = new ToolTip
+                var tooltip = new ToolTip
                 {
                     AutoPopDelay = 5000,
                     InitialDelay = 1000,
@@ -25,8 +25,8 @@ namespace BrariVex
                     ShowAlways = true
                 };
 
-                tooltips.Add(controlName, b);
-                return b;
+                tooltips.Add(controlName, tooltip);
+                return tooltip;
             }
         }
 

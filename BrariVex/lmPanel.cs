@@ -39,7 +39,7 @@ namespace BrariVex
             try
             {
                 // The pane always opens on the login step.
-                ResetPael();
+                ResetPanel();
                 CheckForIllegalCrossThreadCalls = false;
             }
             catch (Exception ex)
@@ -331,7 +331,7 @@ namespace BrariVex
                 {
                     var api = scope.Resolve<WinCustomRepository.Interfaces.ILoginProcess>();
                     // The token request reuses the username and password still held in the text
-                    // boxes, so nothing may clear them (ResetPael does) between login and this
+                    // boxes, so nothing may clear them (ResetPanel does) between login and this
                     // call.
                     token = await api.GetAccessToken(new LoginRequest()
                     {
@@ -344,18 +344,18 @@ namespace BrariVex
 
                 // The session record is built from scratch, so every stored field comes from this
                 // login, database and company choice.
-                var LocalStorage = new LocalStorage();
-                LocalStorage.CompanyId = companyId;
-                LocalStorage.CompanyName = (lstCompany.SelectedItem as Company).workgroupNameField;
-                LocalStorage.LogonId = LOGONID;
-                LocalStorage.DatabaseId = (lstDatabase.SelectedItem as Database).databaseIDField;
-                LocalStorage.DatabaseName = (lstDatabase.SelectedItem as Database).databaseNameField;
-                LocalStorage.Password = txtPassword.Text;
-                LocalStorage.UserName = txtUser.Text;
-                LocalStorage.Token = token;
-                LocalStorage.IsDashboardPaneShowing = true;
+                var localStorage = new LocalStorage();
+                localStorage.CompanyId = companyId;
+                localStorage.CompanyName = (lstCompany.SelectedItem as Company).workgroupNameField;
+                localStorage.LogonId = LOGONID;
+                localStorage.DatabaseId = (lstDatabase.SelectedItem as Database).databaseIDField;
+                localStorage.DatabaseName = (lstDatabase.SelectedItem as Database).databaseNameField;
+                localStorage.Password = txtPassword.Text;
+                localStorage.UserName = txtUser.Text;
+                localStorage.Token = token;
+                localStorage.IsDashboardPaneShowing = true;
                 // Turn Off login pane
-                CustomCredentails.writeCredentials(LocalStorage);
+                CustomCredentails.writeCredentials(localStorage);
                 showLoading(false);
                 // The login pane is hidden before the dashboard pane is shown, and the dashboard
                 // is given this pane so it can get back to it.
@@ -384,7 +384,7 @@ namespace BrariVex
         /// <summary>
         /// Returns the pane to the login step and clears both text boxes.
         /// </summary>
-        internal void ResetPael()
+        internal void ResetPanel()
         {
             try
             {
@@ -394,7 +394,7 @@ namespace BrariVex
             }
             catch (Exception ex)
             {
-                new Logger(GetType().ToString(), ex).Error("ResetPael - Error: " + ex.Message);
+                new Logger(GetType().ToString(), ex).Error("ResetPanel - Error: " + ex.Message);
                 handleException(ex);
             }
         }
@@ -403,7 +403,7 @@ namespace BrariVex
         /// </summary>
         internal void OnVisibilityChanged()
         {
-            ResetPael();
+            ResetPanel();
         }
     }
 }

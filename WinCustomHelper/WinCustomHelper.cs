@@ -278,7 +278,7 @@ namespace WinCustomHelper
             var doesExist = Directory.Exists(folder);
             if (!doesExist)
             {
-                DirectoryInfo directoryInfo = Directory.CreateDirectory(folder);
+                Directory.CreateDirectory(folder);
             }
             else
             {
@@ -297,13 +297,13 @@ namespace WinCustomHelper
         {
             try
             {
-                var T = new System.Threading.Thread(() =>
+                var thread = new System.Threading.Thread(() =>
                 {
                     Thread.Sleep(Timeout);
                     TheAction();
                 });
 
-                T.Start();
+                thread.Start();
             }
             catch (Exception ex)
             {
@@ -320,12 +320,12 @@ namespace WinCustomHelper
         readonly NLog.Logger log;
 
         Exception ex;
-        public Logger(string delcaringType, Exception ex)
+        public Logger(string declaringType, Exception ex)
         {
             this.ex = ex;
             NLog.LogManager.Configuration = new NLog.Config.XmlLoggingConfiguration(GetNLogPath(), false);
             NLog.LogManager.ThrowExceptions = true;
-            log = LogManager.GetLogger(delcaringType);
+            log = LogManager.GetLogger(declaringType);
         }
 
         public void Info(string message)
