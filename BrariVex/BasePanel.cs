@@ -59,8 +59,7 @@ namespace BrariVex
             if (result == DialogResult.Yes)
             {
                 // Opened modeless, so this returns at once without waiting for the support form.
-                frmSupport pb = new frmSupport();
-                pb.Show();
+                new frmSupport().Show();
             }
         }
 

@@ -156,7 +156,7 @@ namespace BrariVex
                 ResponsetableLayoutPanel.RowStyles.Clear();
                 ResponsetableLayoutPanel.ColumnStyles.Clear();
                 // Scrolling turns on only above 8 rows, for example 9 results.
-                ResponsetableLayoutPanel.AutoScroll = response.Result.Count > 8 ? true : false;
+                ResponsetableLayoutPanel.AutoScroll = response.Result.Count > 8;
                 // One narrow selector column plus five equal columns, 7.8 + 5 × 18.4 = 99.8
                 // percent.
                 ResponsetableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 7.8f)); // RadioButton column

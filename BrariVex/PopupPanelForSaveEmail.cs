@@ -59,8 +59,8 @@ namespace BrariVex
         /// </summary>
         private LocalStorage GetLocalStorage()
         {
-              ValidationResponse<LocalStorage> localStorage = CustomCredentails.readCredentails();
-            return localStorage.isSuccess ? localStorage.Result : new LocalStorage();
+            ValidationResponse<LocalStorage> response = CustomCredentails.readCredentails();
+            return response.isSuccess ? response.Result : new LocalStorage();
         }
 
 
@@ -79,8 +79,8 @@ namespace BrariVex
                     TextAlign = ContentAlignment.MiddleCenter
                 };
                 ResponsetableLayoutPanel.Controls.Add(noRecordsLabel, 0, 0);
-                ResponsetableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F)); // 设置行样式
-                ResponsetableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F)); // 设置列样式
+                ResponsetableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F)); // Set row style
+                ResponsetableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F)); // Set column style
             }
 
         }
@@ -268,8 +268,7 @@ namespace BrariVex
                 {
                     // Outlook collections are 1-based. Only the first selected item is filed, even
                     // when several are selected.
-                    object item = selection[1];
-                    if (item is Outlook.MailItem mailItem && mailItem.Sender != null)
+                    if (selection[1] is Outlook.MailItem mailItem && mailItem.Sender != null)
                     {
                         // Find returns the first checked lead, or null when no row is selected.
                         LeadInfo selectedLead = leadInfoList.Find(lead => lead.RadioButton.Checked);
@@ -278,7 +277,6 @@ namespace BrariVex
                         {
                             if (!string.IsNullOrEmpty(mailItem.To) && !string.IsNullOrEmpty(mailItem.Body))
                             {
-                                int index = leadInfoList.IndexOf(selectedLead);
                                 Int32 recordID = selectedLead.RecordID;
                                 Int32 contactID = selectedLead.ContactID;
                                 using (var container = ((ILifetimeScope)Globals.ThisAddIn.Container).BeginLifetimeScope())

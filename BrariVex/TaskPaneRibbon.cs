@@ -27,13 +27,12 @@ namespace BrariVex
         {
             // The logger is built only to get its file path, which opens in the shell's default
             // program for that file type.
-            Process.Start(new Logger(this.GetType().ToString(), (System.Exception)null).GetLogFilePath());
+            Process.Start(new Logger(this.GetType().ToString(), null).GetLogFilePath());
         }
 
         private void cmdSupport_Click(object sender, RibbonControlEventArgs e)
         {
-            frmSupport fsp = new frmSupport();
-            fsp.Show();
+            new frmSupport().Show();
         }
 
         #region EMAIL TASK PANEL
@@ -48,7 +47,7 @@ namespace BrariVex
         private void SaveAndReplyButton_Click(object sender, RibbonControlEventArgs e)
         {
 
-            Explorer explorer = (ThisAddIn.Application).ActiveExplorer();
+            Explorer explorer = ThisAddIn.Application.ActiveExplorer();
 
             //assume one message is selected  
             Selection selection = explorer.Selection;
@@ -57,8 +56,7 @@ namespace BrariVex
             // since the collection is 1-based.
             if (selection.Count > 0)
             {
-                Object selectedItem = selection[1];
-                MailItem theMail = selectedItem as MailItem;
+                MailItem theMail = selection[1] as MailItem;
 
                 // Non-mail items and messages without a sender are skipped, and the toggle then
                 // stays checked.
@@ -66,9 +64,7 @@ namespace BrariVex
                 {
                     // The reply opens in its own window for the user to finish; nothing is sent
                     // here.
-                    var result = theMail.Reply();
-
-                    result.Display();
+                    theMail.Reply().Display();
 
                     // Unchecked only after a reply opens, so the toggle acts as a push button.
                     SaveAndReplyButton.Checked = false;
@@ -83,22 +79,19 @@ namespace BrariVex
 
         private void SaveAndReplyAllButton_Click(object sender, RibbonControlEventArgs e)
         {
-            Explorer explorer = (ThisAddIn.Application).ActiveExplorer();
+            Explorer explorer = ThisAddIn.Application.ActiveExplorer();
 
             //assume one message is selected  
             Selection selection = explorer.Selection;
 
             if (selection.Count > 0)
             {
-                Object selectedItem = selection[1];
-                MailItem theMail = selectedItem as MailItem;
+                MailItem theMail = selection[1] as MailItem;
 
                 if (theMail != null && theMail.Sender != null)
                 {
                     // Same checks as Reply; only the response type differs.
-                    var result = theMail.ReplyAll();
-
-                    result.Display();
+                    theMail.ReplyAll().Display();
 
 
                     SaveAndReplyAllButton.Checked = false;
@@ -111,22 +104,19 @@ namespace BrariVex
 
         private void SaveAndForwardButton_Click(object sender, RibbonControlEventArgs e)
         {
-            Explorer explorer = (ThisAddIn.Application).ActiveExplorer();
+            Explorer explorer = ThisAddIn.Application.ActiveExplorer();
 
             //assume one message is selected  
             Selection selection = explorer.Selection;
 
             if (selection.Count > 0)
             {
-                Object selectedItem = selection[1];
-                MailItem theMail = selectedItem as MailItem;
+                MailItem theMail = selection[1] as MailItem;
 
                 if (theMail != null && theMail.Sender != null)
                 {
                     // Same checks as Reply; only the response type differs.
-                    var result = theMail.Forward();
-
-                    result.Display();
+                    theMail.Forward().Display();
 
                     SaveAndForwardButton.Checked = false;
 

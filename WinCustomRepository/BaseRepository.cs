@@ -66,9 +66,7 @@ namespace WinCustomRepository
                 {
                     bool result = false;
 
-                    HttpClient _client = Client;
-
-                    HttpResponseMessage response = await _client.GetAsync(getAPIPath(string.Format("/api/LMWebAPI/GetLoginInfo?access_token={0}", token)));
+                    HttpResponseMessage response = await Client.GetAsync(getAPIPath(string.Format("/api/LMWebAPI/GetLoginInfo?access_token={0}", token)));
                     if (response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
                         LogonInfo tokenResponse = await response.Content.ReadAsAsync<LogonInfo>();
