@@ -62,7 +62,7 @@ namespace BrariVex
             // cmdViewTemplate
             // 
             this.cmdViewTemplate.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
-            this.cmdViewTemplate.Image = global::BrariVex.Properties.Resources.image3707;
+            this.cmdViewTemplate.Image = global::BrariVex.Properties.Resources.logo;
             this.cmdViewTemplate.Label = "Show Templates";
             this.cmdViewTemplate.Name = "cmdViewTemplate";
             this.cmdViewTemplate.ShowImage = true;

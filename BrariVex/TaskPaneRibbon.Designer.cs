@@ -78,7 +78,7 @@ namespace BrariVex
             // cmdShowTaskPane
             // 
             this.cmdShowTaskPane.ControlSize = Microsoft.Office.Core.RibbonControlSize.RibbonControlSizeLarge;
-            this.cmdShowTaskPane.Image = global::BrariVex.Properties.Resources.image3707;
+            this.cmdShowTaskPane.Image = global::BrariVex.Properties.Resources.logo;
             this.cmdShowTaskPane.Label = "Task Pane";
             this.cmdShowTaskPane.Name = "cmdShowTaskPane";
             this.cmdShowTaskPane.ShowImage = true;

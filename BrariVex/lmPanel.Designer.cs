@@ -90,7 +90,7 @@ namespace BrariVex
             // 
             // lblLogo
             // 
-            this.lblLogo.Image = global::BrariVex.Properties.Resources.image3707;
+            this.lblLogo.Image = global::BrariVex.Properties.Resources.logo;
             this.lblLogo.Location = new System.Drawing.Point(51, 0);
             this.lblLogo.Name = "lblLogo";
             this.lblLogo.Size = new System.Drawing.Size(187, 141);
@@ -141,7 +141,7 @@ namespace BrariVex
             // 
             // label3
             // 
-            this.label3.Image = global::BrariVex.Properties.Resources.image3707;
+            this.label3.Image = global::BrariVex.Properties.Resources.logo;
             this.label3.Location = new System.Drawing.Point(51, 0);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(187, 141);
@@ -181,7 +181,7 @@ namespace BrariVex
             // 
             // label4
             // 
-            this.label4.Image = global::BrariVex.Properties.Resources.image3707;
+            this.label4.Image = global::BrariVex.Properties.Resources.logo;
             this.label4.Location = new System.Drawing.Point(51, 0);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(187, 141);

@@ -25,9 +25,9 @@ namespace BrariVex.Properties
             set { resourceCulture = value; }
         }
 
-        internal static System.Drawing.Bitmap image3707
+        internal static System.Drawing.Bitmap logo
         {
-            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("image3707", resourceCulture); }
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("logo", resourceCulture); }
         }
 
         internal static System.Drawing.Bitmap page
