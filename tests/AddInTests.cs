@@ -372,7 +372,7 @@ namespace Tests
                 var history = (await new EmailRepository().Get(Ui.Token, 7003)).Result.Single(h => h.subjectField == "Proposal");
                 Assert.Equal(new[] { sent.To, "sam.seller@northwind.example" }, new[] { history.toAddressField, history.fromAddressField });
                 Directory.Delete(Path.Combine(cache, ".."), true);
-                Ui.OpenForm<OutlookHost.ComposeWindow>().Close();
+                await Ui.Until(() => Ui.OpenForm<OutlookHost.ComposeWindow>() == null, "compose window closed");
             });
         }
 

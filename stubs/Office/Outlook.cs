@@ -25,6 +25,8 @@ namespace Microsoft.Office.Interop.Outlook
         public static Inspector ActiveInspector;
         /// <summary>Raised by MailItem.Display: the host opens a compose window for the item.</summary>
         public static event Action<MailItem> Displaying;
+        /// <summary>Raised by MailItem.Delete: the host closes the item's compose window.</summary>
+        public static event Action<MailItem> Deleted;
 
         public static MAPIFolder Folder(string name) => Folders.First(f => f.Name == name);
 
@@ -33,6 +35,8 @@ namespace Microsoft.Office.Interop.Outlook
             ActiveInspector = new Inspector(item);
             Displaying?.Invoke(item);
         }
+
+        internal static void Delete(MailItem item) => Deleted?.Invoke(item);
 
         internal static void Move(MailItem item, MAPIFolder to)
         {
@@ -217,6 +221,7 @@ namespace Microsoft.Office.Interop.Outlook
         {
             var deleted = Mailbox.Folder("Deleted Items");
             Mailbox.Move(this, deleted.Items.Contains(this) ? null : deleted);
+            Mailbox.Delete(this);
         }
 
         public void Display() => Mailbox.Display(this);

@@ -22,6 +22,11 @@ namespace OutlookHost
         {
             System.Windows.Forms.Application.EnableVisualStyles();
             LoadMailbox(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mailbox.json"));
+            // Outlook's attachment cache, made as Outlook makes it when missing: the lead search pop-up saves
+            // attachments into its newest subfolder.
+            var attachmentCache = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Microsoft", "Outlook", "TemporaryItems", "Outlook Temp");
+            if (!Directory.Exists(attachmentCache) || Directory.GetDirectories(attachmentCache).Length == 0)
+                Directory.CreateDirectory(Path.Combine(attachmentCache, Path.GetRandomFileName().Replace(".", "").ToUpperInvariant()));
             System.Windows.Forms.Application.Run(new ExplorerWindow());
         }
 
@@ -59,9 +64,12 @@ namespace OutlookHost
                     {
                         try
                         {
+                            var window = bar.FindForm();
                             control.PerformClick();
-                            // Mono leaves the window disabled when a modal pop-up is disposed instead of closed.
-                            bar.FindForm().Enabled = true;
+                            // Mono leaves the window disabled when a modal pop-up is disposed instead of closed;
+                            // a compose window whose item the click deleted is closed by then.
+                            if (!window.IsDisposed)
+                                window.Enabled = true;
                         }
                         catch (System.Exception ex)
                         {
@@ -198,7 +206,9 @@ namespace OutlookHost
             Inspector.Tag = this;
             Activated += (s, e) => { Mailbox.ActiveInspector = Inspector; ShowTemplates(); };
             FormClosing += (s, e) => paneArea.Controls.Clear();
-            FormClosed += (s, e) => { if (Mailbox.ActiveInspector == Inspector) Mailbox.ActiveInspector = null; };
+            Action<MailItem> closeWhenDeleted = deleted => { if (deleted == Mail) { Close(); explorer.ShowFolder(Mailbox.Explorer.CurrentFolder); } };
+            Mailbox.Deleted += closeWhenDeleted;
+            FormClosed += (s, e) => { Mailbox.Deleted -= closeWhenDeleted; if (Mailbox.ActiveInspector == Inspector) Mailbox.ActiveInspector = null; };
             ShowTemplates();
         }
 
