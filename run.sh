@@ -4,10 +4,7 @@
 # The CRM stand-in stops when the host exits.
 set -euo pipefail
 cd "$(dirname "$0")"
-missing=$(for pkg in mono-devel libgdiplus xvfb xauth; do dpkg -s "$pkg" >/dev/null 2>&1 || echo "$pkg"; done)
-if [ -n "$missing" ]; then
-  apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q $missing
-fi
+. ./packages.sh
 host=stubs/OutlookHost/bin/Debug/net48/OutlookHost.exe
 crm=stubs/CrmApi/bin/Debug/net48/CrmApi.exe
 if [ ! -f "$host" ] || [ ! -f "$crm" ] || [ -n "$(find . -name '*.cs' -newer "$host" -not -path '*/obj/*' | head -1)" ]; then

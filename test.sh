@@ -2,14 +2,7 @@
 # Builds every project of RalvoNex.sln and runs the tests under Mono (inside xvfb-run).
 set -euo pipefail
 cd "$(dirname "$0")"
-missing=""
-for pkg in mono-devel libgdiplus xvfb xauth; do
-  dpkg -s "$pkg" >/dev/null 2>&1 || missing="$missing $pkg"
-done
-if [ -n "$missing" ]; then
-  apt-get update -q
-  DEBIAN_FRONTEND=noninteractive apt-get install -y -q $missing
-fi
+. ./packages.sh
 dotnet build RalvoNex.sln -nologo -v quiet
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export TMPDIR=$(mktemp -d)
